@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Linq;
 
 namespace UnityEngine {
 
@@ -25,8 +24,9 @@ namespace UnityEngine {
 		}
 
 		public static void LoadLevel (string name) {
-			if (levels.Contains(name))
-				requested = Array.IndexOf(levels, name);
+			int index = Array.IndexOf(levels, name);
+			if (index >= 0)
+				requested = index;
 			else
 				Debug.Log("Level '" + name + "' couldn't be loaded because it has not been added to the build settings.");
 		}
