@@ -76,6 +76,8 @@ public class JobTests {
 		gamemanager game = Find<gamemanager>();
 		Assert.Equal(GameObject.FindGameObjectsWithTag("checkpoint").Select(point => point.transform.position), GameObject.FindGameObjectsWithTag("gate").Select(gate => gate.transform.position));
 		Assert.Equal(39, game.totalTime);
+		Host.Run("slip 12");
+		Host.Run("frames 1");
 		for (int gate = 0; gate < 4; gate++)
 			Host.Run("enter gate");
 		Assert.Empty(GameObject.FindGameObjectsWithTag("gate"));
@@ -86,6 +88,10 @@ public class JobTests {
 		Assert.False(game.araba.activeInHierarchy);
 		Assert.Equal(1, PlayerPrefs.GetInt("level3acikmi"));
 		Assert.Equal(439, PlayerPrefs.GetFloat("level3puan"));
+		for (int frame = 0; frame < 2000; frame++)	// a manager that stays active beside the hidden car
+			game.gameObject.SendMessage("Update");
+		Assert.Equal(439, PlayerPrefs.GetFloat("level3puan"));
+		Assert.False(game.gameOverMenu.activeInHierarchy);
 	}
 
 	[Fact]
@@ -134,7 +140,7 @@ public class JobTests {
 		Play("click loadlevel1", "frames 1", "slip 12", "frames 10");
 		gamemanager game = Find<gamemanager>();
 		Skidmarks skidmarks = Find<Skidmarks>();
-		Assert.Equal(new float[] { 40, 7 }, new[] { game.driftScore, game.totalScore });
+		Assert.Equal(new float[] { 40, 11 }, new[] { game.driftScore, game.totalScore });
 		Assert.Equal(40, skidmarks.added);
 		Assert.Equal(Enumerable.Range(-4, 40).Select(last => Math.Max(last, -1)), skidmarks.sections.Take(40).Select(section => section.lastIndex));
 		Assert.Equal(0.48f, skidmarks.sections[0].intensity);

@@ -18,6 +18,7 @@ public class gamemanager : MonoBehaviour
     public float currentGate;
     private string levelNumber;
     public float driftScore;
+    private float driftFraction;
     public float totalScore;
     public float toplamPuan;
     public bool arabaYoldami;
@@ -67,7 +68,10 @@ public class gamemanager : MonoBehaviour
         // computed before Game() saves it, so it lags by one frame.
         toplamPuan = totalScore + totalTime;
         Game();
-        drift();
+        // Scores only while the game runs: once the car is hidden, its wheels no longer reset
+        // driftScore.
+        if (timeOut == false && oyunBasladimi == true)
+            drift();
         spawner();
         
     if(Input.GetKeyDown(KeyCode.R))
@@ -79,16 +83,19 @@ public class gamemanager : MonoBehaviour
     void drift()
     {
         // Runs every frame. It adds a twentieth of the current driftScore per frame, so the gain
-        // depends on frame rate. The floor drops any fraction each time.
-        totalScore += driftScore/20;
+        // depends on frame rate. The floor keeps the score whole; the fraction it drops is carried
+        // in driftFraction to the next frame, so small drifts count too.
+        totalScore += driftScore/20 + driftFraction;
+        driftFraction = totalScore - Mathf.Floor(totalScore);
         totalScore = Mathf.Floor(totalScore);
     }
 
     void Game()
     {
-        if (timeOut == false)
+        if (timeOut == false && oyunBasladimi == true)
         {
-            // Time stops once timeOut is set, so totalTime stays at its last whole value.
+            // Time stops once timeOut is set or every gate is collected, so totalTime stays at its
+            // last whole value and the saved score keeps the seconds left at the finish.
             time = time - Time.deltaTime;
             totalTime = Mathf.Floor(time);
         }
