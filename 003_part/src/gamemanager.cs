@@ -82,9 +82,9 @@ public class gamemanager : MonoBehaviour
 
     void drift()
     {
-        // Runs every frame. It adds a twentieth of the current driftScore per frame, so the gain
-        // depends on frame rate. The floor keeps the score whole; the fraction it drops is carried
-        // in driftFraction to the next frame, so small drifts count too.
+        // Runs every frame of play. It adds a twentieth of the current driftScore per frame, so the
+        // gain depends on frame rate. The floor keeps the score whole; the fraction it drops is
+        // carried in driftFraction to the next frame, so small drifts count too.
         totalScore += driftScore/20 + driftFraction;
         driftFraction = totalScore - Mathf.Floor(totalScore);
         totalScore = Mathf.Floor(totalScore);
