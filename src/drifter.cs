@@ -23,7 +23,6 @@ public class drifter : MonoBehaviour
 
     public void FixedUpdate()
     {
-        bool deneme = true;
         if (skidmarks)
         {
             WheelHit hitInfo = new WheelHit();
@@ -37,7 +36,7 @@ public class drifter : MonoBehaviour
                 Vector3 markerPos = hitInfo.point + 2 * vehicle.GetComponent<Rigidbody>().velocity * Time.deltaTime;
 
                 // Score grows once per physics step while on the road, otherwise it resets.
-                if (GameManager.arabaYoldami == deneme)
+                if (GameManager.arabaYoldami)
                 {
                     GameManager.driftScore += 1;
                 }
