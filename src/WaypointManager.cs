@@ -9,16 +9,16 @@ public class WaypointManager : MonoBehaviour
     {
         // Searches self first, so this is the object's own transform, and looping over it visits
         // direct children only.
-        Transform subTransform = (Transform)gameObject.GetComponentInChildren(typeof(Transform));
-        foreach (Transform subtransform in subTransform)
+        Transform ownTransform = (Transform)gameObject.GetComponentInChildren(typeof(Transform));
+        foreach (Transform waypoint in ownTransform)
         {
             Gizmos.color = Color.green;
-            Gizmos.DrawSphere(subtransform.position, 0.5f);
+            Gizmos.DrawSphere(waypoint.position, 0.5f);
 
             Gizmos.color = Color.yellow;
-            Gizmos.DrawLine(subtransform.position, lastPos);
+            Gizmos.DrawLine(waypoint.position, lastPos);
 
-            lastPos = subtransform.position;
+            lastPos = waypoint.position;
         }
     }
 }
