@@ -447,27 +447,27 @@ public class gamemanager : MonoBehaviour
         {
             // Spawns every checkpoint on the first Update only. Clearing the flag inside the loop
             // is harmless, since the foreach still finishes.
-            foreach (GameObject i in spawnPoints)
+            foreach (GameObject spawnPoint in spawnPoints)
             {
-                Instantiate(checkPoint, i.transform.position, i.transform.rotation);
+                Instantiate(checkPoint, spawnPoint.transform.position, spawnPoint.transform.rotation);
                 spawning = false;
             }
         }
     }
 
-     void OnTriggerEnter(Collider checkpoint)
+     void OnTriggerEnter(Collider other)
     {
         // The gate is destroyed on contact, so it can't be counted twice by later trigger events.
-        if (checkpoint.gameObject.tag == "gate")
+        if (other.gameObject.tag == "gate")
             {
-            Destroy(checkpoint.gameObject);
+            Destroy(other.gameObject);
             totalScore +=100;
             currentGate +=1;
             }
 
         // Matched by object name, not tag. The back text stays until OnTriggerExit sees the same
         // name.
-        if(checkpoint.gameObject.name == "engel")
+        if(other.gameObject.name == "engel")
         {
             backText.SetActive(true);
             arabaYoldami = false;
@@ -475,10 +475,10 @@ public class gamemanager : MonoBehaviour
     }
 
 	
-    void OnTriggerExit(Collider cikis)
+    void OnTriggerExit(Collider other)
     {
         
-        if (cikis.gameObject.name == "engel")
+        if (other.gameObject.name == "engel")
         {
             backText.SetActive(false);
             arabaYoldami = true;
