@@ -53,7 +53,7 @@ public class gamemanager : MonoBehaviour
         spawning = true;
         totalGate = spawnPoints.Length;
         time = (spawnPoints.Length)*10;
-        levelNumber = Application.loadedLevelName.ToString();
+        levelNumber = Application.loadedLevelName;
         // Leaves only the digits for the HUD. For "level12" this gives "12".
         levelNumber = levelNumber.Replace("level", string.Empty);
         backText = GameObject.Find("UI/backtext");
