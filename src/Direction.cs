@@ -7,7 +7,7 @@ public class Direction : MonoBehaviour {
 	public float maximumAngle = 500;	// The maximum possible rotation of the wheel
 	public float wheelSize = 256;		// The wheel size
 	public Vector2 deltaPivot = Vector2.zero;	// Sometimes the texture may be unaligned from the actual rotation point, just tweak it here in that case
-	public float wheelFreeSpeed = 200;	// How fast the wheel will spin back town in degrees per second
+	public float wheelFreeSpeed = 200;	// How fast the wheel will spin back down in degrees per second
 
     public float RectX = 25;//wheelPosition.x
     public float RectY = 25;
@@ -16,7 +16,7 @@ public class Direction : MonoBehaviour {
 	private bool wheelBeingHeld;		// If the wheel being held
 	private Rect wheelPosition;			// The position of the wheel on the screen
 	private Vector2 wheelCenter;		// Center of the wheel
-	private float wheelTempAngle;		// An angle that helps animamake the rotation to appear smoother
+	private float wheelTempAngle;		// An angle that helps make the rotation appear smoother
 	private Vector2 touchPosition;
 	private int touchId = -1;
 
@@ -91,7 +91,7 @@ public class Direction : MonoBehaviour {
 
 						// Seeds the previous angle so the first held frame gives a delta of zero
 						// rather than a jump.
-						wheelTempAngle = Vector2.Angle (Vector2.up, touch.position - wheelCenter);	// Set an initial angle that will help on animamaking the rotation smoots
+						wheelTempAngle = Vector2.Angle (Vector2.up, touch.position - wheelCenter);	// Set an initial angle that will help make the rotation smooth
 
 						touchId = touch.fingerId;		// Save the id of the finger moving the wheel
 					}
@@ -107,7 +107,7 @@ public class Direction : MonoBehaviour {
 				// Snaps to zero when the step would overshoot. Without it the wheel would
 				// oscillate around center. For example, 200 deg/s at 0.1 s gives a 20 degree step,
 				// so an angle of 15 becomes 0.
-				if (Mathf.Abs(deltaTempAngle) > Mathf.Abs(wheelAngle))				// We had a huge freamrate and the wheel did not rotate for a considerable amount of time
+				if (Mathf.Abs(deltaTempAngle) > Mathf.Abs(wheelAngle))				// We had a huge frame time and the wheel did not rotate for a considerable amount of time
 				{
 					wheelAngle = 0;
 					// Returning early is safe because nothing follows in Update.
